@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class Case_B_2 : MonoBehaviour
+{   
+    public GameObject case_B_2;
+
+    /// <summary>
+    /// Static click state, cycling 0, 1, 2 and wrapping to 0.
+    /// </summary>
+    public static short count = 0;
+    public static bool key_B_2 = false;
+
+    void Start ()
+    {
+        // White until the first click. Later clicks cycle cyan, red, grey.
+        case_B_2.GetComponent<Renderer>().material.color = Color.white;
+    }
+
+    void OnMouseDown()
+    {   
+        if(count == 0) 
+        {   
+            count++;
+            // The first click, which shows cyan, is the only state that sets the key.
+            key_B_2 = true;
+            case_B_2.GetComponent<Renderer>().material.color = Color.cyan;
+        }
+        else if(count == 1)
+        {   
+            count++;
+            key_B_2 = false;
+            case_B_2.GetComponent<Renderer>().material.color = Color.red;
+        }
+
+        else 
+        {
+            count = 0;
+            key_B_2 = false;
+            case_B_2.GetComponent<Renderer>().material.color = Color.grey;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Case_B_6 : MonoBehaviour
+{   
+    public GameObject case_B_6;
+
+    /// <summary>
+    /// Static click state, cycling 0, 1, 2 and wrapping to 0.
+    /// </summary>
+    public static short count = 0;
+    public static bool key_B_6 = false;
+
+    void Start ()
+    {
+        // White until the first click. Later clicks cycle yellow, red, cyan.
+        case_B_6.GetComponent<Renderer>().material.color = Color.white;
+    }
+
+    void OnMouseDown()
+    {   
+        if(count == 0) 
+        {   
+            count++;
+            key_B_6 = false;
+            case_B_6.GetComponent<Renderer>().material.color = Color.yellow;
+        }
+        else if(count == 1)
+        {   
+            count++;
+            key_B_6 = false;
+            case_B_6.GetComponent<Renderer>().material.color = Color.red;
+        }
+        else 
+        {
+            count = 0;
+            // The third click, which shows cyan, is the only state that sets the key.
+            key_B_6 = true;
+            case_B_6.GetComponent<Renderer>().material.color = Color.cyan;
+        }
+    }
+}
