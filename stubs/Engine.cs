@@ -55,9 +55,12 @@ namespace UnityEngine
             List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
             foreach (GameObject obj in target == null ? objects : new List<GameObject> { target })
             {
-                if (obj.activeSelf)
+                foreach (Component component in obj.components)
                 {
-                    behaviours.AddRange(obj.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+                    if (obj.activeSelf && component is MonoBehaviour behaviour)
+                    {
+                        behaviours.Add(behaviour);
+                    }
                 }
             }
             foreach (MonoBehaviour behaviour in behaviours)

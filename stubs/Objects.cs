@@ -153,15 +153,11 @@ namespace UnityEngine
         }
     }
 
-    // A blank placeholder: no pixels, only a name and a size.
+    // A blank placeholder: no pixels, only a name.
     public class Texture2D : Object
     {
-        public int width, height;
-
         public Texture2D(int width, int height)
         {
-            this.width = width;
-            this.height = height;
         }
     }
 

@@ -90,14 +90,13 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
+        public float r, g, b;
 
         public Color(float r, float g, float b)
         {
             this.r = r;
             this.g = g;
             this.b = b;
-            a = 1f;
         }
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
@@ -120,7 +119,7 @@ namespace UnityEngine
                     return named.Name;
                 }
             }
-            return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
+            return "RGB(" + r + ", " + g + ", " + b + ")";
         }
     }
 
