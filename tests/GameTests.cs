@@ -216,17 +216,17 @@ public class GameTests
         Assert.True(Find("flashlight").activeSelf);
     }
 
-    static int Drops()
+    static List<GameObject> Drops()
     {
-        return Engine.objects.FindAll(obj => obj.name == "drop(Clone)").Count;
+        return Engine.objects.FindAll(obj => obj.name == "drop(Clone)");
     }
 
     [Fact]
     public void TheFirstWStartsTheRainInItsArea()
     {
         Play(2, "key W", "wait 28");
-        Assert.Equal(4, Drops());
-        foreach (GameObject drop in Engine.objects.FindAll(obj => obj.name == "drop(Clone)"))
+        Assert.Equal(4, Drops().Count);
+        foreach (GameObject drop in Drops())
         {
             Vector3 at = drop.transform.position;
             Assert.InRange(at.x, 16.5f, 21.5f);
@@ -332,9 +332,9 @@ public class GameTests
     public void RainStartsOnceAndNotAgainAfterAReload()
     {
         Play(2, "key W", "key W", "wait 26");
-        Assert.Equal(4, Drops());
+        Assert.Equal(4, Drops().Count);
         Play(2, "key W", "wait 28");
-        Assert.Equal(0, Drops());
+        Assert.Empty(Drops());
     }
 
     [Fact]
