@@ -37,7 +37,8 @@ public class Controller : MonoBehaviour
 			// Stronger gravity on the ground keeps the controller pressed down, so isGrounded
 			// stays true.
 			_gravity = groundGravity;
-			_dir = _transform.TransformDirection(_horizontal, 0f, _vertical);
+			// Turned by the yaw alone, so looking up or down neither lifts the player nor slows them.
+			_dir = Quaternion.Euler(0f, _angle.y, 0f) * new Vector3(_horizontal, 0f, _vertical);
 			_dir *= speedMove;
 			if (Input.GetButtonDown("Jump"))
 			{

@@ -102,19 +102,6 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation;
         public Transform parent;
-
-        public Vector3 TransformDirection(float x, float y, float z)
-        {
-            // Turned by roll (z), then pitch (x), then yaw (y), the engine's order, in its
-            // left-handed axes.
-            Vector3 angles = rotation.eulerAngles * (float)(System.Math.PI / 180);
-            float cx = (float)System.Math.Cos(angles.x), sx = (float)System.Math.Sin(angles.x);
-            float cy = (float)System.Math.Cos(angles.y), sy = (float)System.Math.Sin(angles.y);
-            float cz = (float)System.Math.Cos(angles.z), sz = (float)System.Math.Sin(angles.z);
-            float x1 = x * cz - y * sz, y1 = x * sz + y * cz;
-            float y2 = y1 * cx - z * sx, z2 = y1 * sx + z * cx;
-            return new Vector3(x1 * cy + z2 * sy, y2, z2 * cy - x1 * sy);
-        }
     }
 
     public class Material

@@ -74,6 +74,19 @@ namespace UnityEngine
             return rotation;
         }
 
+        public static Vector3 operator *(Quaternion rotation, Vector3 point)
+        {
+            // Turned by roll (z), then pitch (x), then yaw (y), the engine's order, in its
+            // left-handed axes.
+            Vector3 angles = rotation.eulerAngles * (float)(System.Math.PI / 180);
+            float cx = (float)System.Math.Cos(angles.x), sx = (float)System.Math.Sin(angles.x);
+            float cy = (float)System.Math.Cos(angles.y), sy = (float)System.Math.Sin(angles.y);
+            float cz = (float)System.Math.Cos(angles.z), sz = (float)System.Math.Sin(angles.z);
+            float x1 = point.x * cz - point.y * sz, y1 = point.x * sz + point.y * cz;
+            float y2 = y1 * cx - point.z * sx, z2 = y1 * sx + point.z * cx;
+            return new Vector3(x1 * cy + z2 * sy, y2, z2 * cy - x1 * sy);
+        }
+
         public override string ToString()
         {
             return eulerAngles.ToString();
