@@ -5,7 +5,8 @@ public class Case_A_1 : MonoBehaviour
     public GameObject case_A_1;
 
     /// <summary>
-    /// Click state shared by all instances and kept across scene loads: 0, 1, 2, then back to 0.
+    /// Click state shared by all instances: 0, 1, 2, then back to 0. Start clears it, with the key,
+    /// so a reloaded scene starts unsolved.
     /// </summary>
     public static short count = 0;
     public static bool key_A_1 = false;
@@ -14,6 +15,8 @@ public class Case_A_1 : MonoBehaviour
     {
         // White is shown only before the first click. Later clicks cycle blue, yellow, red.
         case_A_1.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_A_1 = false;
     }
 
     void OnMouseDown()

@@ -14,6 +14,8 @@ public class Case_A_2 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle red, green, yellow.
         case_A_2.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_A_2 = false;
     }
 
     void OnMouseDown()

@@ -14,6 +14,8 @@ public class Case_A_3 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle yellow, gray, black.
         case_A_3.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_A_3 = false;
     }
 
     void OnMouseDown()

@@ -14,6 +14,8 @@ public class Case_A_4 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle green, yellow, red.
         case_A_4.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_A_4 = false;
     }
 
     void OnMouseDown()

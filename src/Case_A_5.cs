@@ -14,6 +14,8 @@ public class Case_A_5 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle yellow, black, cyan.
         case_A_5.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_A_5 = false;
     }
 
     void OnMouseDown()

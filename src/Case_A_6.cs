@@ -14,6 +14,8 @@ public class Case_A_6 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle cyan, blue, yellow.
         case_A_6.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_A_6 = false;
     }
 
     void OnMouseDown()

@@ -14,6 +14,8 @@ public class Case_B_1 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle cyan, yellow, blue.
         case_B_1.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_B_1 = false;
     }
 
     void OnMouseDown()

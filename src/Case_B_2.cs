@@ -14,6 +14,8 @@ public class Case_B_2 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle cyan, red, grey.
         case_B_2.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_B_2 = false;
     }
 
     void OnMouseDown()

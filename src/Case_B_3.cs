@@ -14,6 +14,8 @@ public class Case_B_3 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle yellow, cyan, green.
         case_B_3.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_B_3 = false;
     }
 
     void OnMouseDown()

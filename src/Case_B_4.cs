@@ -14,6 +14,8 @@ public class Case_B_4 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle green, cyan, yellow.
         case_B_4.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_B_4 = false;
     }
 
     void OnMouseDown()

@@ -14,6 +14,8 @@ public class Case_B_5 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle grey, blue, cyan.
         case_B_5.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_B_5 = false;
     }
 
     void OnMouseDown()

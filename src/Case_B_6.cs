@@ -14,6 +14,8 @@ public class Case_B_6 : MonoBehaviour
     {
         // White until the first click. Later clicks cycle yellow, red, cyan.
         case_B_6.GetComponent<Renderer>().material.color = Color.white;
+        count = 0;
+        key_B_6 = false;
     }
 
     void OnMouseDown()

@@ -111,6 +111,10 @@ public class GameTests
         Run("wait 60", "mouse 0 -100");
         Assert.Equal(0f, Position("player").y);
         Assert.Equal(60f, Find("player").transform.rotation.eulerAngles.x);
+        // Looking up, forward stays on the floor at full speed.
+        Run("mouse 0 100", "key W 6");
+        Assert.Equal(0f, Position("player").y);
+        Assert.Equal(1.4f, Position("player").x, 3);
     }
 
     [Fact]
@@ -153,6 +157,12 @@ public class GameTests
         Click(RowB);
         Assert.Equal(Color.green, ColorOf("pad_2"));
         Assert.Null(Find("cage"));
+        // Back through the menu the puzzle starts unsolved, and the same clicks solve it again.
+        Run("key Escape", "click start", "wait 1");
+        Assert.Equal(Color.red, ColorOf("pad_1"));
+        Assert.NotNull(Find("cage"));
+        Click(RowA);
+        Assert.Equal(Color.green, ColorOf("pad_1"));
     }
 
     [Fact]
