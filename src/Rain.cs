@@ -4,21 +4,21 @@ using UnityEngine;
 
 public class Rain : MonoBehaviour {
 
-    // This object is rained down. (OBJ)
+    // This object is rained down.
     public GameObject obj_1;
 
     /// <summary>
     /// Static, so only the first W press starts the rain, and it does not restart after a scene
     /// reload.
     /// </summary>
-    public static bool anarch_test = true;
+    public static bool can_start = true;
 
 
     void Update()
     {    
-        if(anarch_test == true && Input.GetKey(KeyCode.W))
+        if(can_start == true && Input.GetKey(KeyCode.W))
         {   
-            anarch_test = false;
+            can_start = false;
             StartCoroutine(instOBJ());  
         }
     }
