@@ -38,7 +38,7 @@ public class Case_B_5 : MonoBehaviour
             count = 0;
             // The third click, which shows cyan, is the only state that sets the key.
             key_B_5 = true;
-            case_B_5.GetComponent<Renderer>().material.color = Color.cyan;;
+            case_B_5.GetComponent<Renderer>().material.color = Color.cyan;
         }
     }
 }

@@ -63,7 +63,6 @@ public class Controller : MonoBehaviour
 		_angle.y += _mouseX * sensivity;
 		// Pitch is limited to the range from -clampAngle.x to clampAngle.y.
 		_angle.x = Mathf.Clamp (_angle.x, -clampAngle.x, clampAngle.y);
-		Quaternion rotation = Quaternion.Euler (_angle.x, _angle.y, 0);
-		_transform.rotation = rotation;
+		_transform.rotation = Quaternion.Euler (_angle.x, _angle.y, 0);
 	}
 }
